@@ -98,10 +98,10 @@ namespace GAMeasurement {
             TrackingID = trackingID;
             ClientID = clientID;
             // The queue and client are created together. Only one upload runs at a time through
-            // this single WebClient.
+            // this single WebClient, and its completion sends the next queued payload.
             Payloads = new Queue<BasicPayload>();
             webClient = new WebClient();
-            webClient.UploadStringCompleted += webClient_UploadStringCompleted;
+            webClient.UploadDataCompleted += webClient_UploadDataCompleted;
         }
 
         /// <summary>
@@ -109,20 +109,22 @@ namespace GAMeasurement {
         /// </summary>
         /// <param name="payload">The payload.</param>
         public void PostData(BasicPayload payload) {
-            // Payloads are queued first, so a hit posted while the client is busy waits for the
-            // next send attempt.
-            Payloads.Enqueue(payload);
-            SendPayload();
+            // Payloads are queued first, so a hit posted while the client is busy waits until the
+            // upload in progress completes.
+            lock (Payloads) {
+                Payloads.Enqueue(payload);
+                SendPayload();
+            }
         }
 
         /// <summary>
         /// Sends the payload.
         /// </summary>
         private void SendPayload() {
-            // Draining starts only when the client is idle. Otherwise the queue is left for a
-            // later call.
-            if (Payloads.Count > 0 && (!webClient.IsBusy)) {
-                while (Payloads.Count != 0) {
+            // Draining starts only when the client is idle and stops once an upload is started;
+            // the rest of the queue is sent when that upload completes.
+            lock (Payloads) {
+                while (Payloads.Count != 0 && (!webClient.IsBusy)) {
 
                     BasicPayload payload = Payloads.Dequeue();
                     // A null entry stops draining, and any payloads behind it stay queued until
@@ -152,8 +154,7 @@ namespace GAMeasurement {
             try {
                 webClient.Headers.Add("user-agent", UserAgentString);
 
-                // If an upload is still in progress, this payload is neither sent nor put back in
-                // the queue.
+                // SendPayload calls this only while the client is idle.
                 if (!webClient.IsBusy) {
                     webClient.UploadDataAsync(new Uri(UseHttps ? HTTPS_ENDPOINT : HTTP_ENDPOINT), "POST", Encoding.UTF8.GetBytes(data));
                 }
@@ -240,12 +241,12 @@ namespace GAMeasurement {
         }
 
         /// <summary>
-        /// Handles the UploadStringCompleted event of the webClient control.
+        /// Handles the UploadDataCompleted event of the webClient control.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
-        /// <param name="e">The <see cref="System.Net.UploadStringCompletedEventArgs"/> instance containing the event data.</param>
+        /// <param name="e">The <see cref="System.Net.UploadDataCompletedEventArgs"/> instance containing the event data.</param>
         /// <exception cref="System.Exception"></exception>
-        private void webClient_UploadStringCompleted(object sender, UploadStringCompletedEventArgs e) {
+        private void webClient_UploadDataCompleted(object sender, UploadDataCompletedEventArgs e) {
             if (e.Error != null) {
                 throw e.Error;
             }

@@ -113,6 +113,23 @@ namespace Tests {
         }
 
         [Fact]
+        public void ApplicationNameIsTheTrackersUnlessThePayloadSetsItsOwnAndIsSentOnce() {
+            using (Collector collector = new Collector())
+            using (ApplicationTracker tracker = new ApplicationTracker("UA-1", "client", "Example")) {
+                tracker.PostData(new PageTrackingPayload { Page = "/" });
+                tracker.PostData(new AppEventTrackingPayload { AppName = "App", AppVersion = "1.0", EventCategory = "C", EventAction = "A" });
+
+                string page = collector.NextHit();
+                Assert.EndsWith("&an=Example", page);
+                Assert.Single(page.Split('&'), pair => pair.StartsWith("an="));
+
+                string appEvent = collector.NextHit();
+                Assert.Contains("&an=App&", appEvent);
+                Assert.Single(appEvent.Split('&'), pair => pair.StartsWith("an="));
+            }
+        }
+
+        [Fact]
         public void HitMissingARequiredFieldThrowsAndIsNotSent() {
             using (Collector collector = new Collector()) {
                 ApplicationTrackManager.InitManager();

@@ -41,8 +41,7 @@ namespace GAMeasurement {
         /// Formatted payload
         /// </returns>
         protected override string FormatPayload(BasicPayload payload) {
-            // BasicPayload already emits an through its own ApplicationName property, so the base
-            // string normally contains "&an=" already.
+            // The base string contains "&an=" only when the payload sets its own application name.
             string payloadStr = base.FormatPayload(payload);
 
             // A null or empty string means there is nothing to send. It is returned unchanged so

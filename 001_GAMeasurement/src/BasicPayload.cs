@@ -143,18 +143,18 @@ namespace GAMeasurement {
         public string DataSource { get { return "app"; } }
 
         /// <summary>
-        /// Gets the name of the application.
+        /// Gets or sets the name of the application.
         /// </summary>
         /// <remarks>
         /// Specifies the application name (Only for applications)
-        /// Required for all hit types.
+        /// Optional: when it is not set, ApplicationTracker sends its own application name.
         /// Type: text, Max Length: 100 Bytes
         /// Format:&an=[APP_NAME]
         /// </remarks>
         /// <value>
         /// The name of the application.
         /// </value>
-        [PayloadProperty(IsRequired = true, MappedName = "an")]
-        public string ApplicationName { get { return "VDownloader"; } }
+        [PayloadProperty(IsRequired = false, MappedName = "an")]
+        public string ApplicationName { get; set; }
     }
 }

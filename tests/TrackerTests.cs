@@ -17,14 +17,16 @@ namespace Tests {
     public class TrackerTests {
 
         /// <summary>
-        /// A listener on 127.0.0.1, set as the default proxy, that answers every POST and keeps
-        /// its address and body.
+        /// A listener on 127.0.0.1, set as the default proxy, that answers every POST (the first
+        /// one with 500 when asked to) and keeps its address and body.
         /// </summary>
         private sealed class Collector : IDisposable {
             private readonly HttpListener listener = new HttpListener();
             private readonly BlockingCollection<string> hits = new BlockingCollection<string>();
+            private bool failFirst;
 
-            public Collector() {
+            public Collector(bool failFirst = false) {
+                this.failFirst = failFirst;
                 TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
                 probe.Start();
                 int port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -51,6 +53,10 @@ namespace Tests {
 
                 using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8)) {
                     hits.Add(context.Request.RawUrl + " " + reader.ReadToEnd());
+                }
+                if (failFirst) {
+                    failFirst = false;
+                    context.Response.StatusCode = 500;
                 }
                 context.Response.Close();
             }
@@ -126,6 +132,18 @@ namespace Tests {
                 string appEvent = collector.NextHit();
                 Assert.Contains("&an=App&", appEvent);
                 Assert.Single(appEvent.Split('&'), pair => pair.StartsWith("an="));
+            }
+        }
+
+        [Fact]
+        public void FailedUploadIsDroppedAndTheNextHitIsStillSent() {
+            using (Collector collector = new Collector(failFirst: true)) {
+                ApplicationTrackManager.InitManager();
+                ApplicationTrackManager.Tracker.PostData(new PageTrackingPayload { Page = "/failed" });
+                ApplicationTrackManager.Tracker.PostData(new PageTrackingPayload { Page = "/next" });
+
+                Assert.Contains("&dp=%2ffailed&", collector.NextHit());
+                Assert.Contains("&dp=%2fnext&", collector.NextHit());
             }
         }
 

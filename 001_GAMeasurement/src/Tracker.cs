@@ -34,7 +34,7 @@ namespace GAMeasurement {
                 OperatingSystem os = Environment.OSVersion;
 
                 return string.Format("{0}/{1} ({2}; {3}; {4}; {5}; rv:1.0)",
-                    currentAssembly.GetName(), //name of this library
+                    currentAssembly.GetName().Name, //name of this library
                     assemblyVersion.FileVersion, //version of this library
                     os.Platform.ToString(), //OS type
                     UseHttps ? "U" : "N", //security
@@ -245,10 +245,11 @@ namespace GAMeasurement {
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="System.Net.UploadDataCompletedEventArgs"/> instance containing the event data.</param>
-        /// <exception cref="System.Exception"></exception>
         private void webClient_UploadDataCompleted(object sender, UploadDataCompletedEventArgs e) {
+            // A failed upload is traced and dropped, as UploadData drops one that fails to start:
+            // thrown here, on the upload's thread, it would end the process.
             if (e.Error != null) {
-                throw e.Error;
+                Trace.TraceError(e.Error.Message);
             }
 
             SendPayload();
